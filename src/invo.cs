@@ -225,6 +225,7 @@ public class invo : MonoBehaviour
 			GameObject item_i = Instantiate(all[go[i]], transform.position, Quaternion.identity) as GameObject;
 			item_i.transform.SetParent(item.transform);
 			item.GetComponent<Item>().loot = item_i.GetComponent<Loot>();
+			item.GetComponent<Item>().iam = go[i];
 			Lastcraft = item;
 			item.name = (go[i].ToString() + all[go[i]].name);
 			item.SetActive(true);
