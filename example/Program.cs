@@ -38,8 +38,8 @@ public static class Program
 		bag.money = 250;
 		Engine.Step(0.1f);
 		Say("J1 loot: bag " + string.Join(",", GameManager.me.item_bag) + ", loot popups shown " + bag.Panel_loot.transform.childCount);
-		Scenes.Run(1.5f);
-		Say("J1 after 1.5 s: loot panel shown " + bag.Panel_loot.activeSelf + ", popups " + bag.Panel_loot.transform.childCount);
+		Scenes.Run(1.9f);
+		Say("J1 after 2 s: loot panel shown " + bag.Panel_loot.activeSelf + ", popups " + bag.Panel_loot.transform.childCount);
 		Say("J7 money shown: " + bag.txt_money.text);
 		bag.TryOpen();
 		Say("J2 open: hand " + Cards(bag.zone_hand) + ", equipment " + Cards(bag.zone_stuff) + ", shop " + Cards(bag.pshop.transform));
@@ -58,8 +58,9 @@ public static class Program
 		Engine.Step(0.1f);
 		Say("J6 quit: bag " + string.Join(",", GameManager.me.item_bag) + ", cards left " + bag.GetComponentsInChildren<Item>().Length + ", level asked " + Application.loadedLevelName);
 		Engine.Reset();
-		Scenes.Make<GameManager>("GameManager");
-		Say("J8 next scene: bag " + string.Join(",", GameManager.me.item_bag) + ", money " + GameManager.me.money);
+		invo next = Scenes.Inventory();
+		next.TryOpen();
+		Say("J8 next scene: bag " + string.Join(",", GameManager.me.item_bag) + ", money " + GameManager.me.money + ", hand " + Cards(next.zone_hand));
 	}
 
 	static void BossFight()
@@ -92,9 +93,7 @@ public static class Program
 		Say("J13 car meets the bonus: bonuses taken " + level.bonus + ", bonus gone " + (bonus == null));
 		Basic_anim thrower = Scenes.Character("thrower", new Vector3(0, 0, 0));
 		Basic_anim target = Scenes.Character("target", new Vector3(0, 0, 8));
-		GameObject throwable = Scenes.Make("grenade", thrower.transform, typeof(Collider), typeof(Rigidbody));
-		throwable.GetComponent<Collider>().isTrigger = true;
-		throwable.AddComponent<grenade>();
+		GameObject throwable = Scenes.Grenade(thrower);
 		Scenes.Run(0.4f);
 		Say("J10 grenade thrown: parent " + (throwable.transform.parent == null ? "none" : "thrower") + ", trigger " + throwable.GetComponent<Collider>().isTrigger + ", velocity " + throwable.GetComponent<Rigidbody>().velocity);
 		Scenes.Run(3.1f);

@@ -134,6 +134,15 @@ public static class Scenes
 		return bonus;
 	}
 
+	/// <summary>A grenade in the thrower's hand: a trigger collider, a rigidbody and the grenade script.</summary>
+	public static GameObject Grenade(Basic_anim thrower)
+	{
+		GameObject bomb = Make("grenade", thrower.transform, typeof(Collider), typeof(Rigidbody));
+		bomb.GetComponent<Collider>().isTrigger = true;
+		bomb.AddComponent<grenade>();
+		return bomb;
+	}
+
 	/// <summary>A character (Basic_anim, Animator, body collider) holding a sword child.</summary>
 	public static Basic_anim Character(string name, Vector3 position)
 	{

@@ -123,9 +123,9 @@ public class InventoryTests : SceneTest
 	}
 
 	[Fact]
-	public void CraftNeedsBothSlotsAndTheCraftMode()
+	public void CraftNeedsBothSlotsInCraftModeAndIsRedoneOnEachChange()
 	{
-		Open(2, 6);
+		Open(2, 6, 1);
 		Item[] hand = bag.zone_hand.GetComponentsInChildren<Item>();
 		Scenes.Drag(hand[0], bag.craft2);
 		Scenes.Drag(hand[1], bag.craft3);
@@ -133,6 +133,11 @@ public class InventoryTests : SceneTest
 		bag.Open_craft();
 		Scenes.Drag(hand[1], bag.zone_hand);
 		Assert.Empty(Items(bag.result));
+		Scenes.Drag(hand[1], bag.craft3);
+		Engine.Step(0.1f);
+		Scenes.Drag(hand[2], bag.craft2);
+		Engine.Step(0.1f);
+		Assert.Equal(new[] { 7 }, Items(bag.result));
 	}
 
 	[Fact]

@@ -39,9 +39,7 @@ public class WorldTests : SceneTest
 		Basic_anim thrower = Scenes.Character("thrower", new Vector3(0, 0, 0));
 		Basic_anim near = Scenes.Character("near", new Vector3(0, 0, 15));
 		Basic_anim far = Scenes.Character("far", new Vector3(0, 0, 40));
-		GameObject bomb = Scenes.Make("grenade", thrower.transform, typeof(Collider), typeof(Rigidbody));
-		bomb.GetComponent<Collider>().isTrigger = true;
-		bomb.AddComponent<grenade>();
+		GameObject bomb = Scenes.Grenade(thrower);
 		Scenes.Run(0.3f);
 		Assert.Equal(thrower.transform, bomb.transform.parent);
 		Engine.Step(0.1f);
