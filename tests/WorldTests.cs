@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -6,6 +7,11 @@ public class WorldTests : SceneTest
 {
 	static readonly AnimatorStateInfo state = new AnimatorStateInfo();
 
+	static string[] Shown(Component label)
+	{
+		return label.GetComponentsInChildren<Text>().Select(t => t.text).ToArray();
+	}
+
 	[Fact]
 	public void BossTakesItsStatsFromTheLevelAndLeavesAChest()
 	{
@@ -13,14 +19,14 @@ public class WorldTests : SceneTest
 		Engine.Step(0.1f);
 		Engine.Step(0.1f);
 		WorldPositionUI label = boss.myui.GetComponent<WorldPositionUI>();
-		Assert.Equal(new[] { "3", "30", "9" }, new[] { label.txt_star.text, label.txt_life.text, label.txt_def.text });
+		Assert.Equal(new[] { "3", "30", "9" }, Shown(label));
 		Assert.Equal(evo.me.Canvas_info.transform, label.transform.parent);
 		Assert.Equal(new Vector3(-1, 1, 1), label.transform.localScale);
 		Assert.NotNull(boss.slide);
 		boss.vie = 12;
 		boss.transform.position = new Vector3(1, 2, 3);
 		Engine.Step(0.1f);
-		Assert.Equal("12", label.txt_life.text);
+		Assert.Equal(new[] { "3", "12", "9" }, Shown(label));
 		Assert.Equal(new Vector3(1, 5, 3), label.transform.position);
 		evo.me.transform.position = new Vector3(7, 0, 0);
 		boss.dead();
@@ -173,7 +179,7 @@ public class WorldTests : SceneTest
 			reset.OnStateEnter(animator, state, 0);
 			seen.Add(animator.GetFloat("Rand"));
 		}
-		Assert.Equal(new float[] { 0, 1, 2 }, System.Linq.Enumerable.OrderBy(seen, f => f));
+		Assert.Equal(new float[] { 0, 1, 2 }, seen.OrderBy(f => f));
 	}
 
 	[Fact]

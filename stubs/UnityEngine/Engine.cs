@@ -31,7 +31,7 @@ namespace UnityEngine
 					b.Call("Start");
 				}
 			foreach (MonoBehaviour b in live)
-				if (b.Live)
+				if (b.started && b.Live)
 					b.Call("Update");
 			foreach (var call in invokes.ToArray())
 				if (call.frame < frame && call.time <= time + Tolerance)

@@ -51,7 +51,7 @@ namespace UnityEngine
 				awake = true;
 				Call("Awake");
 			}
-			if (enabled && !onEnableDone && this != null)
+			if (enabled && !onEnableDone)
 			{
 				onEnableDone = true;
 				Call("OnEnable");
