@@ -54,9 +54,10 @@ public static class Program
 		Say("J5 result taken to the hand: hand " + Cards(bag.zone_hand) + ", craft slots " + Cards(bag.craft2) + " " + Cards(bag.craft3));
 		bag.Info("See you soon");
 		Say("J3 info shown " + bag.minfo.activeSelf + ": '" + bag.txt_info.text + "'");
+		Item[] cards = bag.GetComponentsInChildren<Item>();
 		Application.Quit();
 		Engine.Step(0.1f);
-		Say("J6 quit: bag " + string.Join(",", GameManager.me.item_bag) + ", cards left " + bag.GetComponentsInChildren<Item>().Length + ", level asked " + Application.loadedLevelName);
+		Say("J6 quit: bag " + string.Join(",", GameManager.me.item_bag) + ", cards destroyed " + cards.Count(c => c == null) + " of " + cards.Length + ", level asked " + Application.loadedLevelName);
 		Engine.Reset();
 		invo next = Scenes.Inventory();
 		next.TryOpen();
