@@ -23,7 +23,7 @@ namespace UnityEngine
 			transform = (Transform)Attach(components.Contains(typeof(RectTransform)) ? typeof(RectTransform) : typeof(Transform));
 			Engine.objects.Add(this);
 			foreach (Type type in components)
-				if (type != typeof(RectTransform))
+				if (!typeof(Transform).IsAssignableFrom(type))
 					AddComponent(type);
 		}
 
