@@ -114,7 +114,6 @@ public static class Program
 		var attack = new start { iam = Basic_anim.Imake.attack, rand = 2, make_update = Basic_anim.EMenuMode.arm, make_exit = Basic_anim.EMenuMode.disarm, resest_onetime = true, canmove = true };
 		Engine.Step(0.1f);
 		attack.OnStateEnter(animator, new AnimatorStateInfo(), 0);
-		attack.OnStateEnter(animator, new AnimatorStateInfo(), 0);
 		Engine.Step(0.1f);
 		attack.OnStateUpdate(animator, new AnimatorStateInfo(), 0);
 		Say("J15 attack state: make " + hero.make + ", Rand " + animator.GetFloat("Rand") + ", can_move " + hero.can_move + ", sword ready " + blade.ready);

@@ -151,7 +151,7 @@ public class invo : MonoBehaviour
 		Create_card(igot, zone_hand.transform);
 		Create_card(igot_stuff, zone_stuff.transform);
 		List<int> liste = new List<int>();
-		int truc = Mathf.Clamp(ilvl, ilvl + 10, all.Count);
+		int truc = Mathf.Clamp(ilvl + 10, ilvl, all.Count);
 		if (truc == all.Count)
 			truc = 0;
 		// Four independent picks with the upper bound excluded; the same item can appear more than
@@ -271,7 +271,12 @@ public class invo : MonoBehaviour
 	}
 	void OnApplicationQuit()
 	{
-		tryquit();
+		// The zones hold cards only once the bag was opened; before that the bag, with this
+		// scene's loot, is saved as it stands.
+		if (igot == GameManager.me.item_bag)
+			tryquit();
+		else
+			GameManager.me.saveProgress();
 	}
 	void Save()
 	{

@@ -39,13 +39,11 @@ public class start : StateMachineBehaviour
     // OnStateEnter is called when a transition starts and the state machine starts to evaluate this state
     override public void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
-            // The first callback only caches Basic_anim and returns, so that callback's own calls
-            // are skipped.
+            // The first callback caches Basic_anim, then runs the enter logic like any other.
             if (action == null)
             {
 
                 action = animator.gameObject.GetComponent<Basic_anim>();
-                return;
             }
 
             // The integer Random.Range excludes its upper bound, so Rand is 0 to rand inclusive.
@@ -137,7 +135,6 @@ public class start : StateMachineBehaviour
             {
 
                 action = animator.gameObject.GetComponent<Basic_anim>();
-                return;
             }
 
             action.OnStateMachineEnter(animator, stateMachinePathHash);

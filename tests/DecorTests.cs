@@ -87,5 +87,7 @@ public class DecorTests : SceneTest
 		SetRenderDepth.ApplyRelative(root, 2, true);
 		SetRenderDepth.ApplyRelative(root, 2, true);
 		Assert.Equal(new[] { 3005, 3005, 3006 }, Queues(root));
+		SetRenderDepth.ApplyRelative(root, 3, false);
+		Assert.Equal(new[] { 3008, 3005, 3006 }, Queues(root));
 	}
 }

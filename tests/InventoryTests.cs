@@ -55,6 +55,7 @@ public class InventoryTests : SceneTest
 	public void OpeningTheBagMakesACardPerItem()
 	{
 		GameManager.me.item_stuff = new List<int> { 1 };
+		bag.ilvl = 5;
 		Open(2, 6, 6);
 		Assert.Equal(invo.imake.stuff, bag.make);
 		Assert.True(bag.mstuff.activeSelf && bag.pstuff.activeSelf && bag.pcraft.activeSelf && bag.pshop.activeSelf);
@@ -62,6 +63,7 @@ public class InventoryTests : SceneTest
 		Assert.Equal(new[] { "2Iron", "6Ruby", "6Ruby" }, bag.zone_hand.GetComponentsInChildren<Item>().Select(i => i.name));
 		Assert.Equal(new[] { 1 }, Items(bag.zone_stuff));
 		Assert.Equal(4, Items(bag.pshop.transform).Length);
+		Assert.All(Items(bag.pshop.transform), i => Assert.InRange(i, 0, bag.all.Count - 1));
 	}
 
 	[Fact]
@@ -144,6 +146,8 @@ public class InventoryTests : SceneTest
 	public void QuittingRebuildsTheBagFromTheZonesAndSaves()
 	{
 		Engine.Step(0.1f);
+		Application.Quit();
+		Assert.Equal(3, PlayerPrefs.GetString("item_bag").Split(',').Length);
 		bag.money = 30;
 		bag.atk = 4;
 		Open(1, 2, 3, 4);

@@ -80,9 +80,11 @@ public class LibraryTests : SceneTest
 		Assert.Equal(new[] { true, true, true, false, false, false, false },
 			new[] { "True", "1", "01", "true", "False", "0", "yes" }.Select(StringUtil.ParseBool));
 		Assert.Equal(new Color(0.5f, 0.25f, 1, 1), StringUtil.ParseColor("0.5,0.25,1"));
-		Assert.Equal(new Color(0.5f, 0.25f, 0, 1), StringUtil.ParseColor("128,64,0"));
-		Assert.Equal(new Color(0.5f, 0, 0, 0.5f), StringUtil.ParseColor("128,0,0,128"));
+		Assert.Equal(new Color(1, 0.2f, 0, 1), StringUtil.ParseColor("255,51,0"));
+		Assert.Equal(new Color(1, 0, 0, 0.2f), StringUtil.ParseColor("255,0,0,51"));
 		Assert.Equal(Color.white, StringUtil.ParseColor("red"));
+		System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+		Assert.Equal(new Color(0.5f, 0.25f, 1, 1), StringUtil.ParseColor("0.5,0.25,1"));
 		Assert.Equal("", StringUtil.TextClean(null));
 		float seconds = 1;
 		Assert.Contains("warning: Malformed timecode:1:02", Log(() => seconds = StringUtil.TimecodeToSeconds("1:02")));

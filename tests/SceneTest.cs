@@ -5,7 +5,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts from a clean scene, empty PlayerPrefs and a seeded Random.
+/// Each test starts from a clean scene, empty PlayerPrefs, a seeded Random and the invariant culture.
 /// </summary>
 public abstract class SceneTest
 {
@@ -14,6 +14,7 @@ public abstract class SceneTest
 		Engine.Reset();
 		PlayerPrefs.DeleteAll();
 		Random.InitState(7);
+		System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 	}
 
 	/// <summary>What the scripts log while the action runs.</summary>

@@ -141,8 +141,6 @@ public class WorldTests : SceneTest
 		var attack = new start { iam = Basic_anim.Imake.attack, rand = 2, make_start = Basic_anim.EMenuMode.arm, make_exit = Basic_anim.EMenuMode.disarm, canmove = true };
 		Engine.Step(0.1f);
 		attack.OnStateEnter(animator, state, 0);
-		Assert.Null(hero.make);
-		attack.OnStateEnter(animator, state, 0);
 		Assert.Equal("attack", hero.make);
 		Assert.False(blade.ready);
 		Engine.Step(0.1f);

@@ -21,7 +21,7 @@ namespace Plush {
 
 		/// <summary>
 		/// Children are shifted first so the Apply below pushes the already-added depths; without
-		/// recursion only this object's stored depth is reapplied, unchanged.
+		/// recursion only this object's depth is shifted and applied.
 		/// </summary>
 		public static void ApplyRelative(GameObject obj, int depth, bool recursive) {
 			if (recursive) {
@@ -30,7 +30,7 @@ namespace Plush {
             SetRenderDepth h = obj.GetComponent(typeof(SetRenderDepth)) as SetRenderDepth;
             if (h != null) {
                 h.applyToChildren = recursive;
-                h.Apply();
+                h.Apply(recursive ? h.depth : h.depth + depth);
             }
 		}
 

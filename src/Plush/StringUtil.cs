@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 namespace Plush
@@ -201,9 +202,8 @@ namespace Plush
 		public static float ParseFloat( string num, float defaultValue ) {
 			float result = defaultValue;
 			
-			// Parsing follows the current culture, so the decimal separator depends on the device
-			// locale.
-			if ( !float.TryParse( num, out result ) ) {
+			// Parsing uses the invariant culture, so the decimal separator is a dot on every device.
+			if ( !float.TryParse( num, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result ) ) {
 				result = defaultValue;
 			}
 			
@@ -240,13 +240,12 @@ namespace Plush
 					aPrset = true;
 				}
 				
-				// If any component is above 1, all four are read as 0..255 values, so 128 becomes
-				// 0.5.
+				// If any component is above 1, all four are read as 0..255 values, so 255 becomes 1.
 				if ( col.r > 1 || col.g > 1 || col.b > 1 || col.a > 1 ) {
-					col.r /= 256.0f;
-					col.g /= 256.0f;
-					col.b /= 256.0f;
-					col.a /= 256.0f;
+					col.r /= 255.0f;
+					col.g /= 255.0f;
+					col.b /= 255.0f;
+					col.a /= 255.0f;
 				}
 				
 				// Alpha was scaled along with the others, so it is put back to 1 when it was not
