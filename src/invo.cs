@@ -107,27 +107,27 @@ public class invo : MonoBehaviour
 		ilvl = GameManager.me.ilvl;
 		// The int overload excludes the upper bound: ilvl 5 gives 5 to 14, then the clamp caps it
 		// at the last prefab index.
-		int inde = Random.Range(ilvl, ilvl + 10);
-		inde = Mathf.Clamp(inde, 0, all.Count - 1);
+		int index = Random.Range(ilvl, ilvl + 10);
+		index = Mathf.Clamp(index, 0, all.Count - 1);
 		// The index is stored before the popup runs, so the item is kept even though the popup
 		// card is destroyed.
-		GameManager.me.item_bag.Add(inde);
+		GameManager.me.item_bag.Add(index);
 		// The coroutine is started by name, so renaming Create_Loot breaks this call without a
 		// compile error.
-		StartCoroutine("Create_Loot", inde);
+		StartCoroutine("Create_Loot", index);
 
 	}
 
 	/// <summary>
 	/// Shows one loot card for 1.5 seconds, then destroys it and hides the loot panel.
 	/// </summary>
-	public IEnumerator Create_Loot(int me)
+	public IEnumerator Create_Loot(int index)
 	{
-		print("Create Loot " + me);
+		print("Create Loot " + index);
 		Panel_loot.SetActive(true);
 		GameObject item = Instantiate(carte, transform.position, Quaternion.identity) as GameObject;
 		item.transform.SetParent(Panel_loot.transform);
-		GameObject item_i = Instantiate(all[me], transform.position, Quaternion.identity) as GameObject;
+		GameObject item_i = Instantiate(all[index], transform.position, Quaternion.identity) as GameObject;
 		item_i.transform.SetParent(item.transform);
 		item.GetComponent<Item>().loot = item_i.GetComponent<Loot>();
 		item.GetComponent<Item>().only_img = true;
@@ -141,8 +141,8 @@ public class invo : MonoBehaviour
 	{
 		make = imake.stuff;
 		mstuff.SetActive(true);
-		foreach (GameObject me in Panel_base_menu)
-			me.SetActive(true);
+		foreach (GameObject panel in Panel_base_menu)
+			panel.SetActive(true);
 		// These share the GameManager lists rather than copying them, so clearing or filling igot
 		// changes the bag directly.
 		igot = GameManager.me.item_bag;
@@ -151,15 +151,15 @@ public class invo : MonoBehaviour
 		Create_card(igot, zone_hand.transform);
 		Create_card(igot_stuff, zone_stuff.transform);
 		List<int> liste = new List<int>();
-		int truc = Mathf.Clamp(ilvl + 10, ilvl, all.Count);
-		if (truc == all.Count)
-			truc = 0;
+		int shop_end = Mathf.Clamp(ilvl + 10, ilvl, all.Count);
+		if (shop_end == all.Count)
+			shop_end = 0;
 		// Four independent picks with the upper bound excluded; the same item can appear more than
 		// once.
-		liste.Add(Random.Range(ilvl, truc));
-		liste.Add(Random.Range(ilvl, truc));
-		liste.Add(Random.Range(ilvl, truc));
-		liste.Add(Random.Range(ilvl, truc));
+		liste.Add(Random.Range(ilvl, shop_end));
+		liste.Add(Random.Range(ilvl, shop_end));
+		liste.Add(Random.Range(ilvl, shop_end));
+		liste.Add(Random.Range(ilvl, shop_end));
 		Create_card(liste, pshop.transform);
 		// Forces layout now so the new cards are placed in this frame.
 		Canvas.ForceUpdateCanvases();
@@ -185,16 +185,16 @@ public class invo : MonoBehaviour
 			igot.Add(i.iam);
 		foreach (Item i in craft3.igot)
 			igot.Add(i.iam);
-		foreach (DropZone me in zone_all)
+		foreach (DropZone zone in zone_all)
 		{
-			me.igot = me.GetComponentsInChildren<Item>().ToList(); ;
-			foreach (Item m in me.igot)
+			zone.igot = zone.GetComponentsInChildren<Item>().ToList();
+			foreach (Item m in zone.igot)
 				Destroy(m.gameObject);
 		}
-		foreach (GameObject me in Panel_base_menu)
-			me.SetActive(false);
-		foreach (GameObject me in Panel_all_menu)
-			me.SetActive(false);
+		foreach (GameObject panel in Panel_base_menu)
+			panel.SetActive(false);
+		foreach (GameObject panel in Panel_all_menu)
+			panel.SetActive(false);
 		// These must be set before saveProgress so the save holds this session's items, money and
 		// stats.
 		GameManager.me.item_bag = igot;
@@ -208,8 +208,8 @@ public class invo : MonoBehaviour
 	}
 	public void mask_all()
 	{
-		foreach (GameObject me in menu)
-			me.SetActive(false);
+		foreach (GameObject panel in menu)
+			panel.SetActive(false);
 	}
 	
 	/// <summary>
@@ -312,21 +312,21 @@ public class invo : MonoBehaviour
 			return;
 		if (craft3.igot.Count == 0)
 			return;
-		int noob1 = craft2.igot[0].iam;
-		int noob2 = craft3.igot[0].iam;
+		int item2 = craft2.igot[0].iam;
+		int item3 = craft3.igot[0].iam;
 		if (crafted == null)
 		{
 			son_craft.Play();
 			List<int> liste = new List<int>();
-			int xmin = Mathf.Min(noob1, noob2);
-			int xmax = Mathf.Max(noob1, noob2);
+			int xmin = Mathf.Min(item2, item3);
+			int xmax = Mathf.Max(item2, item3);
 			// Truncated midpoint plus two: items 2 and 6 give 6, which matches an input, so it
 			// becomes 7.
-			int mddn = Mathf.Clamp((int)Mathf.Lerp(xmin, xmax, 0.5f) + 2, 0, all.Count - 1);
-			if (mddn == noob1 || mddn == noob2)
-				mddn = Mathf.Clamp(mddn + 1, 0, all.Count - 1);
-			liste.Add(mddn);
-			Info("Craft " + all[mddn].GetComponent<Loot>().name);
+			int mid = Mathf.Clamp((int)Mathf.Lerp(xmin, xmax, 0.5f) + 2, 0, all.Count - 1);
+			if (mid == item2 || mid == item3)
+				mid = Mathf.Clamp(mid + 1, 0, all.Count - 1);
+			liste.Add(mid);
+			Info("Craft " + all[mid].GetComponent<Loot>().name);
 			Create_card(liste, result.transform);
 			crafted = Lastcraft;
 		}
