@@ -27,14 +27,14 @@ public class grenade : MonoBehaviour {
         yield return new WaitForSeconds(1f);
         yield return new WaitForSeconds(1f);
         
-        GameObject a = Instantiate(easy.me.explosion, transform.position, Quaternion.identity) as GameObject;
+        Instantiate(easy.me.explosion, transform.position, Quaternion.identity);
         // Every collider within the 20-unit sphere, swept 20 units upward, gets 50 through
         // takedmgB. Objects without that method are ignored.
         RaycastHit[] hitall = Physics.SphereCastAll(transform.position, 20f, transform.up, 20f);
         Debug.Log("hitgrenade" + hitall.Length);
         for (int i = 0; i < hitall.Length; i++)
         {
-            hitall[i].collider.gameObject.transform.gameObject.SendMessage("takedmgB", 50, SendMessageOptions.DontRequireReceiver);
+            hitall[i].collider.gameObject.SendMessage("takedmgB", 50, SendMessageOptions.DontRequireReceiver);
         }
         Destroy(gameObject);
     }

@@ -17,9 +17,9 @@ public class sword : MonoBehaviour {
         
 	}
 
-    void ready_to_fight(bool read)
+    void ready_to_fight(bool armed)
     {
-        ready = read;
+        ready = armed;
     }
 
 	// Update is called once per frame
@@ -32,9 +32,9 @@ public class sword : MonoBehaviour {
 
         // A hit needs the weapon armed and a target root with a different Basic_anim, which
         // prevents self-hits.
-        if (ready && other.gameObject.transform.root.GetComponent<Basic_anim>() != null && other.gameObject.transform.root.GetComponent<Basic_anim>() != action)
+        if (ready && other.transform.root.GetComponent<Basic_anim>() != null && other.transform.root.GetComponent<Basic_anim>() != action)
         {
-            other.transform.gameObject.SendMessage("takedmg",action,SendMessageOptions.DontRequireReceiver);
+            other.gameObject.SendMessage("takedmg",action,SendMessageOptions.DontRequireReceiver);
             // Disarms every ready_to_fight receiver under the root, so a swing lands once until it
             // is re-armed.
             gameObject.transform.root.BroadcastMessage("ready_to_fight", false);
