@@ -228,16 +228,15 @@ namespace Plush
 			
 
 			if ( str.IndexOf( "," ) > -1 ) {
-				bool aPrset = false;
-				// Indexing the one-character string yields the char ',' that Split needs.
-				string[] items = str.Split( ","[0] );
+				bool alphaGiven = false;
+				string[] items = str.Split( ',' );
 				
 				if ( 0 < items.Length ) col.r = ParseFloat( items[ 0 ] );
 				if ( 1 < items.Length ) col.g = ParseFloat( items[ 1 ] );
 				if ( 2 < items.Length ) col.b = ParseFloat( items[ 2 ] );
 				if ( 3 < items.Length ) {
 					col.a = ParseFloat( items[ 3 ] );
-					aPrset = true;
+					alphaGiven = true;
 				}
 				
 				// If any component is above 1, all four are read as 0..255 values, so 255 becomes 1.
@@ -250,7 +249,7 @@ namespace Plush
 				
 				// Alpha was scaled along with the others, so it is put back to 1 when it was not
 				// given.
-				if ( !aPrset ) col.a = 1.0f;
+				if ( !alphaGiven ) col.a = 1.0f;
 			}
 						
 			return col;
@@ -297,7 +296,7 @@ namespace Plush
 		public static string SecondsToTimecode( float time ) {
 			// 3723.5 gives 1 hour, then 2 minutes, 3 seconds and 500 ms, so "1:02:03:500". Hours
 			// are neither padded nor capped.
-			int hours = (int)Mathf.FloorToInt( time / 3600 );
+			int hours = Mathf.FloorToInt( time / 3600 );
 			float rem = ( time - hours * 3600 );
 			int mins = Mathf.FloorToInt( rem / 60 );
 			rem -= mins * 60;
@@ -333,7 +332,7 @@ namespace Plush
 				int f = ParseInt( tokens[ 3 ] );
 				seconds = (float)h * 60 * 60;
 				seconds += (float)m * 60;
-				seconds += (float)s;
+				seconds += s;
 				// The last field counts milliseconds, so "050" adds 0.05 and "5" adds 0.005.
 				// "1:02:03:500" gives 3723.5.
 				seconds += (float)f / 1000;
