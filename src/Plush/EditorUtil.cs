@@ -65,8 +65,7 @@ public class EditorUtil {
 	}
 
 	public static Object LoadAssetAtPath(string assetPath, System.Type type) {
-		Object obj = null;
-		return obj;
+		return null;
 	}
 
 	public static void CreateAsset(Object obj, string path) {
@@ -74,13 +73,11 @@ public class EditorUtil {
 	}
 
 	public static string GetAssetPath(Object obj) {
-		string path = string.Empty;
-		return path;
+		return string.Empty;
 	}
 
 	public static string GetAssetName(Object obj) {
-		string name = string.Empty;
-		return name;
+		return string.Empty;
 	}
 		
 	public static void UndoRecordObject (Object obj, string name) {
@@ -183,13 +180,11 @@ public class EditorUtil {
 	}
 		
 	public static string CurrentScene () {
-		string p = string.Empty;
-      return p;
+		return string.Empty;
 	}
 	
 	public static string GetScenePath() {
-		string p = string.Empty;
-		return p;
+		return string.Empty;
 	}
 		
 	public static Vector2 GetMainGameViewSize () {
@@ -197,8 +192,7 @@ public class EditorUtil {
 	}
 		
 	public static float GetScreenDPI () {
-		float dpi = Screen.dpi;
-		return dpi;
+		return Screen.dpi;
 	}
 		
 	/// <summary>
@@ -207,15 +201,13 @@ public class EditorUtil {
 	public static float GetScreenWidthInches () {
 		float dpi = GetScreenDPI();
 		Vector2 size = GetMainGameViewSize();
-		float width = size.x / dpi;
-		return width;
+		return size.x / dpi;
 	}
 		
 	public static float GetScreenHeightInches () {
 		float dpi = GetScreenDPI();
 		Vector2 size = GetMainGameViewSize();
-		float height = size.y / dpi;
-		return height;
+		return size.y / dpi;
 	}
 		
 	public static float GetScreenAspect () {
@@ -228,8 +220,7 @@ public class EditorUtil {
 	}
 
 	public static Object InstantiatePrefab(Object obj) {
-		Object o = null;
-		return o;		
+		return null;
 	}
 		
 	public static void Dokuwiki (string pageName) {
