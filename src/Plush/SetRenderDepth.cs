@@ -12,7 +12,7 @@ namespace Plush {
         public bool applyToChildren = true;
         
 		public static void Apply(GameObject obj, int depth, bool recursive) {
-			SetRenderDepth h = obj.GetComponent(typeof (SetRenderDepth)) as SetRenderDepth;
+			SetRenderDepth h = obj.GetComponent<SetRenderDepth>();
 			if (h != null) {
                 h.applyToChildren = recursive;
 				h.Apply(depth);
@@ -27,7 +27,7 @@ namespace Plush {
 			if (recursive) {
 				ApplyRelativeRecursive(obj, depth);
             }
-            SetRenderDepth h = obj.GetComponent(typeof(SetRenderDepth)) as SetRenderDepth;
+            SetRenderDepth h = obj.GetComponent<SetRenderDepth>();
             if (h != null) {
                 h.applyToChildren = recursive;
                 h.Apply(recursive ? h.depth : h.depth + depth);
@@ -35,7 +35,7 @@ namespace Plush {
 		}
 
 		public static void ApplyRelativeRecursive(GameObject obj, int depth) {
-			SetRenderDepth h = obj.GetComponent(typeof(SetRenderDepth)) as SetRenderDepth;
+			SetRenderDepth h = obj.GetComponent<SetRenderDepth>();
 			if (h != null) {
 				// Depth accumulates, so calling this twice with 2 shifts the object by 4 in total.
 				h.depth += depth;
@@ -96,7 +96,7 @@ namespace Plush {
 			}
 			if (obj.childCount > 0) {
 				foreach (Transform t in obj) {
-					SetRenderDepth renderOrder = t.gameObject.GetComponent(typeof(SetRenderDepth)) as SetRenderDepth;
+					SetRenderDepth renderOrder = t.gameObject.GetComponent<SetRenderDepth>();
 					// A child with its own SetRenderDepth applies its own depth rather than this
 					// one, and only once this component has been set up.
 					if (renderOrder != null) {

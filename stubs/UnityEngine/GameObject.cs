@@ -75,11 +75,6 @@ namespace UnityEngine
 			return components.OfType<T>().FirstOrDefault();
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return components.FirstOrDefault(type.IsInstanceOfType);
-		}
-
 		/// <summary>Active objects only, this one first, depth first.</summary>
 		public T[] GetComponentsInChildren<T>()
 		{
