@@ -57,8 +57,7 @@ public class Boss : MonoBehaviour {
         myui = Instantiate(
              evo.me.Canvas_unit,
               transform.position,
-              Quaternion.identity)
-            as GameObject;
+              Quaternion.identity);
 
         myui.transform.SetParent(evo.me.Canvas_info.transform);
         // The negative x scale mirrors the label horizontally.

@@ -125,9 +125,9 @@ public class invo : MonoBehaviour
 	{
 		print("Create Loot " + index);
 		Panel_loot.SetActive(true);
-		GameObject item = Instantiate(carte, transform.position, Quaternion.identity) as GameObject;
+		GameObject item = Instantiate(carte, transform.position, Quaternion.identity);
 		item.transform.SetParent(Panel_loot.transform);
-		GameObject item_i = Instantiate(all[index], transform.position, Quaternion.identity) as GameObject;
+		GameObject item_i = Instantiate(all[index], transform.position, Quaternion.identity);
 		item_i.transform.SetParent(item.transform);
 		item.GetComponent<Item>().loot = item_i.GetComponent<Loot>();
 		item.GetComponent<Item>().only_img = true;
@@ -220,9 +220,9 @@ public class invo : MonoBehaviour
 	{
 		for (int i = 0; i < go.Count; i++)
 		{
-			GameObject item = Instantiate(carte, transform.position, Quaternion.identity) as GameObject;
+			GameObject item = Instantiate(carte, transform.position, Quaternion.identity);
 			item.transform.SetParent(where);
-			GameObject item_i = Instantiate(all[go[i]], transform.position, Quaternion.identity) as GameObject;
+			GameObject item_i = Instantiate(all[go[i]], transform.position, Quaternion.identity);
 			item_i.transform.SetParent(item.transform);
 			item.GetComponent<Item>().loot = item_i.GetComponent<Loot>();
 			item.GetComponent<Item>().iam = go[i];

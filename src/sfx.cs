@@ -23,7 +23,7 @@ public class sfx : MonoBehaviour {
                obj,
                transform.position,
                Quaternion.identity
-               ) as GameObject;
+               );
      
         Destroy(a,3f);
     }

@@ -35,9 +35,9 @@ namespace UnityEngine
 		/// [SerializeField]); references into the original hierarchy point at their clones. The
 		/// clone is named "X(Clone)", keeps activeSelf and has no parent.
 		/// </summary>
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			var source = (GameObject)original;
+			var source = (GameObject)(Object)original;
 			var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
 			GameObject copy = Clone(source, map);
 			foreach (KeyValuePair<Object, Object> pair in map)
@@ -47,7 +47,7 @@ namespace UnityEngine
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			copy.Refresh();
-			return copy;
+			return (T)(Object)copy;
 		}
 
 		static GameObject Clone(GameObject source, Dictionary<Object, Object> map)
